@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using Jalmevo.Shared.Exceptions;
 using Newtonsoft.Json;
-using RalleTro.TTC.Verification.BE;
 using RalleTro.TTC.Verification.BE.Exceptions;
 using Xunit;
 
