@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Linq;
-using File = System.IO.File;
 
 namespace RalleTro.TTC.Verification.BE
 {
@@ -69,13 +68,13 @@ namespace RalleTro.TTC.Verification.BE
         /// <summary>
         /// Возвращает или задает ID документа
         /// </summary>
-        public System.Guid DocumentId { get; set; }
+        public Guid DocumentId { get; set; }
 
         /// <summary>
         /// Code page 1251. Encoding.GetEncoding(1251) works on .NET Framework without registering
         /// extra encoding providers.
         /// </summary>
-        public static readonly System.Text.Encoding ProtocolEncoding = System.Text.Encoding.GetEncoding(1251);
+        public static readonly Encoding ProtocolEncoding = Encoding.GetEncoding(1251);
 
         // сообщения, по которым мы определяем что в прорке есть некритичные ошибки
         private readonly IList<string> _uncriticalVerificationMessages = new List<string>
